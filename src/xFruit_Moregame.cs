@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class xFruit_Moregame : MonoBehaviour {
+		
+	void MelonTheft()
+	{
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.moregame");
+	}
+
+	void OnClick()
+	{
+		MelonTheft ();
+	}
+
+	void OnPress( bool isDown )
+	{
+		// Sound plays on press down only; the store page opens on the click.
+		if( isDown )
+		{
+			xFruit_Sounds_Manager.MyGlobalSoundsManager.SharedInstance.SoundsButtons();
+		}
+	}
+}
