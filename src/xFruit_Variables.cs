@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class xFruit_Variables : MonoBehaviour {
+
+	// Set by xFruit_Score.GameOver, cleared by xFruit_Restart
+	public bool _gameOver = false;
+}
