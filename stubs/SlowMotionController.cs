@@ -6,7 +6,7 @@ public class SlowMotionController : MonoBehaviour
 {
 	public static void AddSlowMotion(float duration, float timeScale, float delay)
 	{
-		new GameObject("SlowMotion").AddComponent<SlowMotionController>().StartCoroutine(Slow(duration, timeScale, delay));
+		new SlowMotionController().StartCoroutine(Slow(duration, timeScale, delay));
 	}
 
 	static IEnumerator Slow(float duration, float timeScale, float delay)

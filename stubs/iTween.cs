@@ -16,7 +16,7 @@ public class iTween : MonoBehaviour
 
 	public static void ScaleTo(GameObject target, Hashtable args)
 	{
-		target.AddComponent<iTween>().StartCoroutine(Scale(target.transform, args));
+		new iTween().StartCoroutine(Scale(target.transform, args));
 	}
 
 	static IEnumerator Scale(Transform target, Hashtable args)
