@@ -2,14 +2,14 @@ using UnityEngine;
 
 public class xFruit_Moregame : MonoBehaviour {
 		
-	void MelonTheft()
+	void OpenMoreGames()
 	{
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.moregame");
 	}
 
 	void OnClick()
 	{
-		MelonTheft ();
+		OpenMoreGames ();
 	}
 
 	void OnPress( bool isDown )
