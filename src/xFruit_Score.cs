@@ -47,7 +47,7 @@ public class xFruit_Score : MonoBehaviour
 	//Play Again, Back Fade 
 	float _timetoHide = 8f;
 
-	// Require Admod
+	// Require AdMob
 	public bool _flagAdmod = true;
 	public void requestInterAds()
 	{
@@ -136,7 +136,7 @@ public class xFruit_Score : MonoBehaviour
 			}
 			_instances_GameManager._timerText.text = string.Empty;
 			
-			StartCoroutine(RequestAdmodDeLay());
+			StartCoroutine(RequestAdMobDelay());
 		}
 	}
 
@@ -144,7 +144,7 @@ public class xFruit_Score : MonoBehaviour
 	/// _flagAdmod clears only once an interstitial reports ready, so requests repeat until then.
 	/// GameOver sets it again.
 	/// </summary>
-	IEnumerator RequestAdmodDeLay()
+	IEnumerator RequestAdMobDelay()
 	{
 		yield return new WaitForSeconds(0.2f);
 		if(_flagAdmod)
@@ -217,7 +217,7 @@ public class xFruit_Score : MonoBehaviour
 	
 	public void GameOver()
 	{
-		// Required Admod
+		// Required AdMob
 		_flagAdmod = true;
 		
 		_pauseButton.SetActive(false);
