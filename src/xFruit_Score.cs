@@ -62,7 +62,7 @@ public class xFruit_Score : MonoBehaviour
 			_timer.SetActive(false);
 			
 			// Hide Play Again and Back
-			_timetoHide += - Time.deltaTime;
+			_timetoHide -= Time.deltaTime;
 			// After 8 seconds of game over, the stats hide and the buttons move to their alternate
 			// spots.
 			if(_timetoHide < 0f)
@@ -93,10 +93,6 @@ public class xFruit_Score : MonoBehaviour
 				}
 				
 			}
-			else
-			{
-				
-			}	
 			
 		}
 		else
@@ -186,15 +182,12 @@ public class xFruit_Score : MonoBehaviour
 	public void TakeScore(string name)
 	{
 		// Update Socre
-		int score = _score + 1;
-		_scoreText.text = "Scores: " + score.ToString();
-		_score = score;
+		_score ++;
+		_scoreText.text = "Scores: " + _score.ToString();
 		
 		for(int i = 0; i < _smartPhoneName.Length;i++)
 		{
-			string _getName = _smartPhoneName[i].gameObject.name;
-			
-			if(name == _getName)
+			if(name == _smartPhoneName[i].name)
 			{			
 				_smartPhoneCount[i] ++;
 				
@@ -202,7 +195,7 @@ public class xFruit_Score : MonoBehaviour
 				_smartPhoneText[i].text = _smartPhoneCount[i].ToString() + " x ";
 				
 				// Do Scale
-				iTween.ScaleTo(_smartPhoneName[i].gameObject, iTween.Hash("scale",new Vector3(1.6f,1.6f,1.6f),"time",0.1f,"easeType",_stype,"onCompleteTarget",gameObject,"onComplete","ScaleFinished","oncompleteparams",i));
+				iTween.ScaleTo(_smartPhoneName[i], iTween.Hash("scale",new Vector3(1.6f,1.6f,1.6f),"time",0.1f,"easeType",_stype,"onCompleteTarget",gameObject,"onComplete","ScaleFinished","oncompleteparams",i));
 			}
 		}
 	}
@@ -212,7 +205,7 @@ public class xFruit_Score : MonoBehaviour
 	/// </summary>
 	void ScaleFinished(int i)
 	{
-		iTween.ScaleTo(_smartPhoneName[i].gameObject, iTween.Hash("scale",new Vector3(1,1,1),"time",0.15f,"easeType",_stype));
+		iTween.ScaleTo(_smartPhoneName[i], iTween.Hash("scale",new Vector3(1,1,1),"time",0.15f,"easeType",_stype));
 	}
 	
 	public void GameOver()

@@ -37,7 +37,6 @@ namespace UnityEngine
 			Scene.objects.Add(this);
 		}
 
-		public GameObject gameObject => this;
 		public Transform transform => GetComponent<Transform>();
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 		public void SetActive(bool value) { activeSelf = value; }
